@@ -97,15 +97,7 @@ namespace UnityEngine {
 			clock += Time.deltaTime;
 			loaded = false;
 			foreach (var go in Scene.ToArray().Where(go => go.activeInHierarchy))
-				foreach (var source in go.components.OfType<AudioSource>().Where(s => !s.awoken)) {
-					source.awoken = true;
-					if (source.playOnAwake)
-						source.Play();
-				}
-			foreach (var b in Behaviours().Where(b => !b.awoken)) {
-				b.awoken = true;
-				Send(b, "Awake");
-			}
+				Awake(go);
 			foreach (var b in Behaviours().Where(b => !b.started)) {
 				b.started = true;
 				Send(b, "Start");
@@ -139,8 +131,6 @@ namespace UnityEngine {
 			keys.Clear();
 			var gone = new HashSet<GameObject>(Scene.Where(Destroyed));
 			Scene.RemoveAll(gone.Contains);
-			routines.RemoveAll(r => !Alive(r.owner));
-			invokes.RemoveAll(i => !Alive(i.owner));
 			if (pendingLoad != null) {
 				var name = pendingLoad;
 				pendingLoad = null;
@@ -150,6 +140,19 @@ namespace UnityEngine {
 					LoadScene(name);
 					loaded = true;
 				}
+			}
+			routines.RemoveAll(r => !Alive(r.owner));
+			invokes.RemoveAll(i => !Alive(i.owner));
+		}
+
+		// Plays the sounds set to play on awake and sends Awake, once for each component.
+		internal static void Awake(GameObject go) {
+			foreach (var c in go.components.Where(c => !c.awoken).ToArray()) {
+				c.awoken = true;
+				if (c is AudioSource && ((AudioSource)c).playOnAwake)
+					((AudioSource)c).Play();
+				if (c is MonoBehaviour)
+					Send((MonoBehaviour)c, "Awake");
 			}
 		}
 

@@ -32,6 +32,7 @@ namespace UnityEngine {
 			}
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
+			Engine.Awake(copy);
 			return copy;
 		}
 
