@@ -108,6 +108,8 @@ namespace GamePlayer {
 		// A collider tagged tag enters the trigger object.
 		void Enter(string target, string tag) {
 			var trigger = GameObject.Find(target);
+			if (trigger == null)
+				throw new ArgumentException("no object '" + target + "'");
 			var other = GameObject.FindGameObjectWithTag(tag);
 			if (other == null) {
 				other = new GameObject(tag) { tag = tag };

@@ -110,7 +110,9 @@ public class MenuTests : Play {
 		Assert.Contains("Light RGBA(1.000, 0.000, 0.000", Run("wait 1"));
 		Assert.Contains("Light RGBA(1.000, 0.920, 0.016", Run("wait 1"));
 		Start("Garage");
-		Assert.Contains("scene loaded: Time1 (6)", Run("press carGUI[34]"));
+		var play = Run("press carGUI[34]");
+		Assert.Contains("scene loaded: Time1 (6)", play);
+		Assert.Contains("\"Timer: 179.9", play);
 		Assert.Equal(1, Pref("FromSingle"));
 		Start("Garage");
 		Assert.Contains("scene loaded: MainMenu (2)", Run("press carGUI[32]"));

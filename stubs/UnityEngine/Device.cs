@@ -13,9 +13,9 @@ namespace UnityEngine {
 		public static float deltaTime { get { return Engine.FrameTime * timeScale; } }
 	}
 
-	public enum KeyCode { None, Escape, G }
+	public enum KeyCode { Escape, G }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended, Canceled }
 
 	public struct Touch {
 		public TouchPhase phase;

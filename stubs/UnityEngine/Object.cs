@@ -35,10 +35,6 @@ namespace UnityEngine {
 			Engine.Awake(copy);
 			return copy;
 		}
-
-		public override string ToString() {
-			return name;
-		}
 	}
 
 	public class GameObject : Object {
