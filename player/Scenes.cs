@@ -99,6 +99,7 @@ namespace GamePlayer {
 			m.exitBox = Tex("exitBox");
 			m.loading = Tex("loading");
 			m.loadingbar = Tex("loadingbar");
+			Add<Button>("DriftRally").onClick.AddListener(m.DriftRally);
 			Obj("AdCallScript").AddComponent<AdCallScript>();
 			Obj("takeScreenShot").AddComponent<takeScreenShot>();
 		}

@@ -54,6 +54,7 @@ public class MenuTests : Play {
 		Assert.Equal(1, Pref("Music"));
 		Assert.Contains("URL opened: https://", Run("press mainGUI[4]"));
 		Assert.Contains("URL opened: https://", Run("press mainGUI[5]"));
+		Assert.Contains("URL opened: https://play.google.com/store/apps/details?id=com.velnerel.valet.parking.simulator", Run("press DriftRally"));
 		Assert.Contains("DrawTexture exitBox", Run("key Escape"));
 		Assert.DoesNotContain("exitBox", Run("press exitButtons[2]"));
 		Run("key Escape");
