@@ -71,7 +71,7 @@ namespace UnityEngine {
 		}
 
 		public static void Save() {
-			System.IO.File.WriteAllLines(File, values.OrderBy(v => v.Key, StringComparer.Ordinal).Select(v =>
+			System.IO.File.WriteAllLines(File, All.Select(v =>
 				(v.Value is int ? "int" : v.Value is float ? "float" : "string") + "\t" + v.Key + "\t" + Convert.ToString(v.Value, CultureInfo.InvariantCulture)));
 		}
 
