@@ -112,6 +112,7 @@ public class TrackTests : Play {
 	[Fact]
 	public void Checkpoints_OnlyTheExpectedGateCountsAndTheLapWraps() {
 		Assert.Contains("Models: Checkpoint0 alpha 0.8 | Checkpoint1 alpha 0.2", Start("Example_Track"));
+		Assert.DoesNotContain("CheckPoint:", Run("enter Checkpoint0 Opponent"));
 		Assert.DoesNotContain("CheckPoint:", Run("enter Checkpoint1 Player"));
 		var first = Run("enter Checkpoint0 Player");
 		Assert.Contains("Canvas/Laps \"Lap: 1\" | Canvas/Checkpoint \"CheckPoint: 1\"", first);
@@ -197,8 +198,8 @@ public class TrackTests : Play {
 	}
 
 	[Fact]
-	public void FinishTriggers_OnlyTheRaceCountsTheOpponentsCrossing() {
-		foreach (var (track, lap) in new[] { ("Race1", "Lap: 1/1"), ("Time1", "Lap: 0/1"), ("Drift1", "Lap: 0/2") }) {
+	public void FinishTriggers_TheOpponentsCrossingCountsNoLap() {
+		foreach (var (track, lap) in new[] { ("Race1", "Lap: 0/1"), ("Time1", "Lap: 0/1"), ("Drift1", "Lap: 0/2") }) {
 			Start(track);
 			Assert.Contains("Canvas/Lap \"" + lap + "\"", Run("enter Finish Opponent"));
 		}

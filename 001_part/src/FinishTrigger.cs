@@ -27,11 +27,13 @@ public class FinishTrigger : MonoBehaviour {
 	/// </summary>
 	/// <param name="other">Other.</param>
 	public virtual void OnTriggerEnter(Collider other) {
-		// These flags and the lap count change for any collider that enters, including the
-		// opponent, so an opponent crossing also advances LapVar.
-		bestTimeBool = true;
-		lastTimeBool=true;
-		carScript.LapVar=carScript.LapVar+1;		//Increment the lap
+		// These flags and the lap count change only when the player crosses, so LapVar counts the
+		// player's crossings.
+		if (other.gameObject.tag == "Player") {
+			bestTimeBool = true;
+			lastTimeBool=true;
+			carScript.LapVar=carScript.LapVar+1;		//Increment the lap
+		}
 		//Assingg the first for the player
 		if(other.gameObject.tag == "Player" && carScript.targetTimevar>0 && carScript.LapVar>1 && !oppReachedFirst)
 		{
@@ -39,7 +41,7 @@ public class FinishTrigger : MonoBehaviour {
 			carReachedFirst=true;
 		}
 		//Assign the first to opponent
-		if(other.gameObject.tag == "Opponent" && carScript.targetTimevar>0 && carScript.LapVar>1)
+		if(other.gameObject.tag == "Opponent" && carScript.targetTimevar>0 && carScript.LapVar>0)
 			if(carReachedFirst){
 
 			}else{
@@ -48,7 +50,7 @@ public class FinishTrigger : MonoBehaviour {
 				oppReachedFirst=true;
 			}
 		//assign the time for the opponent
-		if(other.gameObject.tag == "Opponent" && carScript.LapVar>1)
+		if(other.gameObject.tag == "Opponent" && carScript.LapVar>0)
 		OpponentTimeBool = true;
 	}//OnTriggerEnter
 }//FinishTrigger

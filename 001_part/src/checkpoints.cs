@@ -18,8 +18,9 @@ public class checkpoints : MonoBehaviour
     
     public virtual void OnTriggerEnter(Collider other)
     {
-        // Only the gate the car expects next counts; out-of-order hits are ignored.
-        if(transform == ((CarCheckpoint) playerTransform.GetComponent(typeof(CarCheckpoint))).checkPointArray[CarCheckpoint.currentCheckpoint].transform)
+        // Only the player's car at the gate it expects next counts; other colliders and
+        // out-of-order hits are ignored.
+        if(other.gameObject.tag == "Player" && transform == ((CarCheckpoint) playerTransform.GetComponent(typeof(CarCheckpoint))).checkPointArray[CarCheckpoint.currentCheckpoint].transform)
         {
             // With four gates, passing gate 0 raises the lap and expects gate 1; passing gate 3
             // wraps to 0.
