@@ -60,7 +60,9 @@ public class TrackTests : Play {
 		Assert.Equal(1, Pref("6"));
 		Assert.Equal(Get<CarControleScript>("Car").bestLapvar, PlayerPrefs.GetFloat("BestTime"));
 		Assert.Equal(8000, Get<WheelCollider>("Car/WheelRL").brakeTorque);
-		Assert.Contains("| time scale 1 |", Run("wait 1.9"));
+		var waited = Run("wait 1.9");
+		Assert.Contains("| time scale 1 |", waited);
+		Assert.Contains("Canvas/bestLap \"BestTime: ", waited);
 		Assert.Contains("| time scale 0 |", Run("wait 0.2"));
 		Assert.Contains("scene loaded: MainMenu (2)", Run("press campaures[6]"));
 		Assert.Equal(1, Pref("GameOver"));
@@ -219,7 +221,7 @@ public class TrackTests : Play {
 
 	[Fact]
 	public void RaceHuds_CrossingAfterTheTimerRanOutFails() {
-		foreach (var (track, crossings) in new[] { ("Time1", 2), ("Drift1", 3) }) {
+		foreach (var (track, crossings) in new[] { ("Race1", 2), ("Time1", 2), ("Drift1", 3) }) {
 			Start(track);
 			Get<CarControleScript>("Car").targetTimevar = 0.05f;
 			Run("wait 0.1");

@@ -47,7 +47,8 @@ public class GameGUI2 : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		LapTime ();
-		StartCoroutine(ShowGUI());
+		if (UnityEngine.Time.timeScale > 0)
+			StartCoroutine(ShowGUI());
 	}
 
 	/// <summary>
@@ -64,15 +65,17 @@ public class GameGUI2 : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Update starts a new run of this every frame. While an end condition holds, each frame
-	/// therefore writes the unlock key again and starts another 2-second wait before freezing time.
+	/// Update starts a new run of this every frame that time runs. While an end condition holds,
+	/// each frame therefore writes the unlock key again and starts another 2-second wait before
+	/// freezing time.
 	/// </summary>
 	public virtual IEnumerator ShowGUI()
 	{
 		bool a = true;
 		((UnityEngine.UI.Text)carScript.showTime.GetComponent(typeof(UnityEngine.UI.Text))).text = "Time: "+UnityEngine.Mathf.Abs(carScript.time);
 		((UnityEngine.UI.Text)carScript.targetTime.GetComponent(typeof(UnityEngine.UI.Text))).text = "Timer: "+UnityEngine.Mathf.Abs(carScript.targetTimevar);
-		((UnityEngine.UI.Text)carScript.bestLap.GetComponent(typeof(UnityEngine.UI.Text))).text = "BestTime:02:00 ";
+		if (carScript.LapVar<=1)
+			((UnityEngine.UI.Text)carScript.bestLap.GetComponent(typeof(UnityEngine.UI.Text))).text = "BestTime:02:00 ";
 		// Lap times only count once LapVar is past 1. The finish flag is cleared afterwards, so
 		// each crossing is handled once. The best time changes only on a strictly smaller value.
 		if (FinishObj.bestTimeBool==a&&carScript.LapVar>1)

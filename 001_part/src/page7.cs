@@ -48,10 +48,11 @@ public class GameGUI : MonoBehaviour
     public virtual void Update()
     {
         LapTime();
-        // A new ShowGUI coroutine starts on every frame, not once. The text updates run right away
-        // each frame, but the win/fail branches queue one more delayed freeze per frame until time
-        // is stopped.
-        StartCoroutine(ShowGUI());
+        // A new ShowGUI coroutine starts on every frame that time runs, not once. The text updates
+        // run right away each frame, but the win/fail branches queue one more delayed freeze per
+        // frame until time is stopped; while it is stopped none starts, as none could finish.
+        if (Time.timeScale > 0)
+            StartCoroutine(ShowGUI());
     }
 
     public virtual void LapTime()
@@ -70,12 +71,13 @@ public class GameGUI : MonoBehaviour
         {
             carScript.targetTimevar = carScript.targetTimevar - Time.deltaTime;
         }
-        // Any remaining countdown below 0.09 seconds snaps to 0 and shows the result panel. This
-        // means an unset or zero targetTimevar shows the panel on the first frame.
+        // Any remaining countdown below 0.09 seconds snaps to 0 and shows the failed panel, unless
+        // the car already finished in time. This means an unset or zero targetTimevar shows the
+        // panel on the first frame.
         if (0.09f > carScript.targetTimevar)
         {
             carScript.targetTimevar = 0;
-            showButtons = true;
+            showButtonsF = !FinishObj.carReachedinTime;
         }
 
     }
@@ -85,7 +87,8 @@ public class GameGUI : MonoBehaviour
         bool turn = true;
         (carScript.showTime.GetComponent(typeof(Text))as Text).text="Time: "+Mathf.Abs(carScript.time);  
         (carScript.targetTime.GetComponent(typeof(Text))as Text).text="Timer: "+Mathf.Abs(carScript.targetTimevar);
-        (carScript.bestLap.GetComponent(typeof(Text))as Text).text="BestTime:02:00 ";
+        if(1 >= carScript.LapVar)
+            (carScript.bestLap.GetComponent(typeof(Text))as Text).text="BestTime:02:00 ";
         // LapVar above 1 means the single lap is done. The bestTimeBool flag is cleared below so
         // the check and the save happen once per signal, not on every frame.
         if((FinishObj.bestTimeBool==turn)&&(1  < carScript.LapVar))
@@ -287,7 +290,8 @@ public class GameGUI1 : MonoBehaviour
     public virtual void Update()
     {
         LapTime();
-        StartCoroutine(ShowGUI());
+        if (Time.timeScale > 0)
+            StartCoroutine(ShowGUI());
     }
 
     public virtual void LapTime()
@@ -311,7 +315,8 @@ public class GameGUI1 : MonoBehaviour
         bool turn = true;
         (carScript.showTime.GetComponent(typeof(Text))as Text).text="Time: "+Mathf.Abs(carScript.time);  
         (carScript.targetTime.GetComponent(typeof(Text))as Text).text="Timer: "+Mathf.Abs(carScript.targetTimevar);
-        (carScript.bestLap.GetComponent(typeof(Text))as Text).text="BestTime:02:00 ";
+        if(1 >= carScript.LapVar)
+            (carScript.bestLap.GetComponent(typeof(Text))as Text).text="BestTime:02:00 ";
         if((FinishObj.bestTimeBool==turn)&&(1  < carScript.LapVar))
         {
             if(carScript.time < carScript.bestLapvar)
