@@ -185,10 +185,12 @@ public class TrackTests : Play {
 			Run("rpm " + rpm);
 			Assert.Equal(torque, car.maxTorque);
 		}
-		Assert.Equal(500, car.MaxEngineRPM);
+		Run("rpm 320");
+		int gear = car.CurrentGear;
+		Run("rpm 320");
+		Assert.Equal(gear, car.CurrentGear);
 		Run("rpm 100");
-		Assert.Equal(1500, car.MaxEngineRPM);
-		Assert.Equal(200, car.maxTorque);
+		Assert.Equal(1500, car.maxTorque);
 	}
 
 	[Fact]

@@ -77,6 +77,7 @@ public class CarControleScript : MonoBehaviour {
 	private bool isloading;
 	public bool visiblePause=true;			//Visiblity of pause
 	private int BORT;						//Flag to check where the player wants pedals or joystick
+	private float lowSpeedTorque;			//maxTorque as set in the Inspector, given back at low speed
 
 
 	//Pedals to get disabled
@@ -139,7 +140,7 @@ public class CarControleScript : MonoBehaviour {
 		PlayerPrefs.Save();
 		pause = false;
 		pauseBox = Resources.Load ("PausedBox") as Texture;
-		maxTorque = maxTorque;	//setting the max torque 
+		lowSpeedTorque = maxTorque;	//keeping the max torque for low speeds
 		MaxEngineRPM = 1500;	//setting the max rpm
 		// The rigidbody centre of mass is replaced by the Inspector value, which is drawn as a
 		// gizmo in OnDrawGizmos.
@@ -220,7 +221,7 @@ public class CarControleScript : MonoBehaviour {
 
 		//setting the torque once getting the speeed
 		if (currentSpeed >= 0 && currentSpeed <= 15) {
-			maxTorque = maxTorque;
+			maxTorque = lowSpeedTorque;
 			MaxEngineRPM = 1500;
 		}
 		if (currentSpeed < 0) {
@@ -234,9 +235,9 @@ public class CarControleScript : MonoBehaviour {
 		}
 		if (currentSpeed > 30) {
 			maxTorque = 500;
-			// Above 30 the shift threshold drops to 500, and it only returns to 1500 once the
-			// speed is back between 0 and 15.
-			MaxEngineRPM = 500;
+			// Above 30 the shift threshold stays at 1500, above the 500 minimum, so a shift up
+			// does not land at or below the point of shifting down.
+			MaxEngineRPM = 1500;
 		}
 		if (currentSpeed > 40) {
 			maxTorque = 200;
