@@ -50,6 +50,8 @@ public class MenuTests : Play {
 		Assert.Equal(0, Pref("FromSingle"));
 		Assert.Contains("| volume 0\n", Run("press mainGUI[3]"));
 		Assert.Equal(0, Pref("Music"));
+		Assert.Contains("| volume 0\n", Start("MainMenu"));
+		Assert.Equal(0, Pref("Music"));
 		Assert.Contains("| volume 1\n", Run("press mainGUI[6]"));
 		Assert.Equal(1, Pref("Music"));
 		Assert.Contains("URL opened: https://", Run("press mainGUI[4]"));

@@ -42,10 +42,10 @@ public class MainMenu : MonoBehaviour
 		}
 		skidmark = Resources.Load("skidmarks")as Texture;
 		bar = Resources.Load("bg")as Texture;
-        // The values are saved as on right after being read, so music comes back on the next time
+        // The values are saved right after being read, so the music choice is kept the next time
         // the menu opens.
         PlayerPrefs.SetInt("VeryFirst",1);
-       PlayerPrefs.SetInt("Music",1);
+       PlayerPrefs.SetInt("Music",musicON ? 1 : 0);
         PlayerPrefs.Save();
 	}
 
@@ -71,6 +71,8 @@ public class MainMenu : MonoBehaviour
 		GUI.DrawTexture(new Rect(0,Screen.height*0.35f ,Screen.width*0.15f,Screen.height*0.14f),bar);
 		GUI.DrawTexture(new Rect(0,Screen.height*0.53f ,Screen.width*0.15f,Screen.height*0.14f),bar);
 
+		// The menu buttons do not respond while the exit prompt covers them.
+		GUI.enabled = !exit;
 		// Pressing this button does nothing.
 		if (GUI.Button(new Rect(Screen.width*0.29f ,Screen.height*0.95f ,Screen.width*0.4f,Screen.height*0.05f),string.Empty,mainGUI.customStyles[0]))
 		{       
@@ -137,8 +139,8 @@ public class MainMenu : MonoBehaviour
 			
 			
 		}
-		// The prompt is drawn after the menu, so it covers it, but the menu buttons underneath can
-		// still be clicked.
+		// The prompt is drawn after the menu, so it covers it, and only its buttons can be clicked.
+		GUI.enabled = true;
 		if(exit)
 		{
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),bg);

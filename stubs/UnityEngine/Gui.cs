@@ -32,11 +32,13 @@ namespace UnityEngine {
 
 	public static class GUI {
 		internal static readonly List<GuiCall> calls = new List<GuiCall>();
+		public static bool enabled = true;
 
-		// True when this frame's click lies in the rect; the first button drawn that holds it takes it.
+		// True when this frame's click lies in the rect; the first enabled button drawn that holds it
+		// takes it.
 		public static bool Button(Rect position, string text, GUIStyle style) {
 			calls.Add(new GuiCall { kind = "Button", text = text, style = style == null ? null : style.name, rect = position });
-			if (Engine.click == null || !position.Contains(Engine.click.Value))
+			if (!enabled || Engine.click == null || !position.Contains(Engine.click.Value))
 				return false;
 			Engine.click = null;
 			return true;
