@@ -22,9 +22,10 @@ public class MenuTests : Play {
 		Assert.Contains("Sounds: Music\n", Start());
 		Assert.Contains("scene loaded: MainMenu (2)", Run("tap"));
 		Assert.Contains("Sounds: Music\n", Run("press mainGUI[2]"));
-		Run("press controlbuttons[3]", "press mainGUI[7]");
+		Run("press controlbuttons[3]");
+		var garage = Run("press mainGUI[7]");
 		Assert.Equal("Garage", Application.loadedLevelName);
-		Assert.False(Get<AudioSource>("Music").isPlaying);
+		Assert.Contains("Sounds: music\n", garage);
 	}
 
 	[Fact]

@@ -240,7 +240,7 @@ public class Carselection : MonoBehaviour {
 			if (PlayerPrefs.GetInt("32") == 0)
 			{
 				GUI.DrawTexture(new Rect (Screen.width * 0.400f, Screen.height * 0.45f, Screen.width * 0.170f, Screen.height * 0.22f), locktex);
-				GUI.Label (new Rect (Screen.width * 0.2f, Screen.height * 0.07f, Screen.width, Screen.height), "Clear Level#28 in Challenge Mode", carLabel);
+				GUI.Label (new Rect (Screen.width * 0.2f, Screen.height * 0.07f, Screen.width, Screen.height), "Clear Level#27 in Challenge Mode", carLabel);
 				go = 0;
 			}
 			else

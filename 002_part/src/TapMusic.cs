@@ -23,12 +23,13 @@ public class TapMusic : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// The check runs every frame. Once past i, it keeps stopping the music.
+		// The check runs every frame. Once past i, it stops the music and removes this object.
 		if(Application.loadedLevel > i)
 		{
 			audio.Stop();
 			// Clearing the flag lets the next instance to wake start the music again.
 			AudioBegin = false;
+			Destroy(gameObject);
 		}
 	}
 }
