@@ -57,11 +57,10 @@ public class GameGUI : MonoBehaviour
 
     public virtual void LapTime()
     {
-        bool turn = true;
         carScript.time = carScript.time + Time.deltaTime;
         // Opponent time only runs while FinishObj allows it and LapVar is 1 or less. With LapVar
         // 1, 0 >= 0 holds; with LapVar 2 it fails, so the count stops after the first lap.
-        if((FinishObj.OpponentTimeBool==turn)&&(0 >= (carScript.LapVar - 1)))
+        if(FinishObj.OpponentTimeBool&&(0 >= (carScript.LapVar - 1)))
         {
             carScript.Opponenttime = carScript.Opponenttime + Time.deltaTime;
         }
@@ -84,14 +83,13 @@ public class GameGUI : MonoBehaviour
 
     public virtual IEnumerator ShowGUI()
     {
-        bool turn = true;
         (carScript.showTime.GetComponent(typeof(Text))as Text).text="Time: "+Mathf.Abs(carScript.time);  
         (carScript.targetTime.GetComponent(typeof(Text))as Text).text="Timer: "+Mathf.Abs(carScript.targetTimevar);
         if(1 >= carScript.LapVar)
             (carScript.bestLap.GetComponent(typeof(Text))as Text).text="BestTime:02:00 ";
         // LapVar above 1 means the single lap is done. The bestTimeBool flag is cleared below so
         // the check and the save happen once per signal, not on every frame.
-        if((FinishObj.bestTimeBool==turn)&&(1  < carScript.LapVar))
+        if(FinishObj.bestTimeBool&&(1  < carScript.LapVar))
         {
             if(carScript.time < carScript.bestLapvar)
             {
@@ -104,7 +102,7 @@ public class GameGUI : MonoBehaviour
             (carScript.bestLap.GetComponent(typeof(Text))as Text).text="BestTime: "+Mathf.Abs(carScript.bestLapvar);
             FinishObj.bestTimeBool = false;
         }
-        if((FinishObj.lastTimeBool==turn)&&(1  < carScript.LapVar))
+        if(FinishObj.lastTimeBool&&(1  < carScript.LapVar))
         {
             carScript.lastLapvar = carScript.time;
             (carScript.lastLap.GetComponent(typeof(Text))as Text).text="Last Lap: "+Mathf.Abs(carScript.lastLapvar);
@@ -113,7 +111,7 @@ public class GameGUI : MonoBehaviour
         (carScript.Lap.GetComponent(typeof(Text))as Text).text="Lap: "+carScript.LapVar+"/1";
         // A win needs both finishing in time and finishing ahead of the opponent. If either check
         // fails, the fail branch below decides the result.
-        if((FinishObj.carReachedinTime==turn)&&(FinishObj.carReachedFirst==turn))
+        if(FinishObj.carReachedinTime&&FinishObj.carReachedFirst)
         {
             showButtons = true;
             int level = Application.loadedLevel;
@@ -127,8 +125,8 @@ public class GameGUI : MonoBehaviour
             // Setting high brake torque on both wheels stops the car during the two-second wait
             // before time freezes. WaitForSeconds uses scaled time, so it works because timeScale
             // is still 1 at that point.
-            carScript.dataWheel.brakeTorque = int.Parse("8000");
-            carScript.dataWheel2.brakeTorque = int.Parse("8000");
+            carScript.dataWheel.brakeTorque = 8000;
+            carScript.dataWheel2.brakeTorque = 8000;
             // Because this coroutine is started again every frame, each running instance waits its
             // own two real-time seconds before freezing time; the first to finish sets timeScale
             // to 0, and later ones set it to 0 again.
@@ -136,11 +134,11 @@ public class GameGUI : MonoBehaviour
             Time.timeScale = 0;
 
         }
-        else if((!FinishObj.carReachedinTime&&(FinishObj.oppReachedFirst==turn))||(!FinishObj.carReachedinTime&&(1  < carScript.LapVar)))
+        else if((!FinishObj.carReachedinTime&&FinishObj.oppReachedFirst)||(!FinishObj.carReachedinTime&&(1  < carScript.LapVar)))
         {
             showButtonsF = true;
-            carScript.dataWheel.brakeTorque = int.Parse("8000");
-            carScript.dataWheel2.brakeTorque = int.Parse("8000");
+            carScript.dataWheel.brakeTorque = 8000;
+            carScript.dataWheel2.brakeTorque = 8000;
             yield return new WaitForSeconds(2);
             Time.timeScale = 0;
         }
@@ -152,10 +150,10 @@ public class GameGUI : MonoBehaviour
     {
         if(showButtons)
         {
-            GUI.DrawTexture(new Rect((float)Screen.width*0.25f, (float)Screen.height*0.25f, (float)Screen.width * 0.5f, (float)Screen.height * 0.5f), passedBox);
+            GUI.DrawTexture(new Rect(Screen.width*0.25f, Screen.height*0.25f, Screen.width * 0.5f, Screen.height * 0.5f), passedBox);
 
 
-            if(GUI.Button(new Rect((float)Screen.width * 0.52f, (float)Screen.height * 0.68f, (float)Screen.width * 0.22f, (float)Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[6]))
+            if(GUI.Button(new Rect(Screen.width * 0.52f, Screen.height * 0.68f, Screen.width * 0.22f, Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[6]))
             {
                 // timeScale must go back to 1 before loading, because a value of 0 would carry
                 // over into the next scene and freeze it.
@@ -175,7 +173,7 @@ public class GameGUI : MonoBehaviour
                 Application.LoadLevel("MainMenu");
             }
 
-            if(GUI.Button(new Rect((float)Screen.width * 0.26f, (float)Screen.height * 0.68f, (float)Screen.width * 0.22f, (float)Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[4]))
+            if(GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.68f, Screen.width * 0.22f, Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[4]))
             {
 
                 Time.timeScale = 1;
@@ -189,12 +187,12 @@ public class GameGUI : MonoBehaviour
 
             }
 
-            GUI.DrawTexture(new Rect((float)Screen.width*0.3f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.03f),laalpatti);
+            GUI.DrawTexture(new Rect(Screen.width*0.3f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.03f),laalpatti);
             // The name label sits on the same row as the bar drawn above. The fixed "02:00" and
             // the last-lap value sit at 48.5% and 63% of the screen width.
-            GUI.Label(new Rect((float)Screen.width*0.3f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),PlayerPrefs.GetString("UserEnteredName"));
-            GUI.Label(new Rect((float)Screen.width*0.485f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),"02:00");
-            GUI.Label(new Rect((float)Screen.width*0.63f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),carScript.lastLapvar.ToString());
+            GUI.Label(new Rect(Screen.width*0.3f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),PlayerPrefs.GetString("UserEnteredName"));
+            GUI.Label(new Rect(Screen.width*0.485f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),"02:00");
+            GUI.Label(new Rect(Screen.width*0.63f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),carScript.lastLapvar.ToString());
         }
 
 
@@ -202,11 +200,11 @@ public class GameGUI : MonoBehaviour
 
         if(showButtonsF)
         {
-            GUI.DrawTexture(new Rect((float)Screen.width*0.25f, (float)Screen.height*0.25f, (float)Screen.width * 0.5f, (float)Screen.height * 0.5f), failedBox);
+            GUI.DrawTexture(new Rect(Screen.width*0.25f, Screen.height*0.25f, Screen.width * 0.5f, Screen.height * 0.5f), failedBox);
 
 
 
-            if(GUI.Button(new Rect((float)Screen.width * 0.52f, (float)Screen.height * 0.68f, (float)Screen.width * 0.22f, (float)Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[6]))
+            if(GUI.Button(new Rect(Screen.width * 0.52f, Screen.height * 0.68f, Screen.width * 0.22f, Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[6]))
             {
                 Time.timeScale = 1;
                 adBool = true;
@@ -222,9 +220,9 @@ public class GameGUI : MonoBehaviour
                 Application.LoadLevel("MainMenu");
             }
 
-            if(GUI.Button(new Rect((float)Screen.width * 0.26f, (float)Screen.height * 0.68f, (float)Screen.width * 0.22f, (float)Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[4]))
+            if(GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.68f, Screen.width * 0.22f, Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[4]))
             {
-                Time.timeScale = 1; ;
+                Time.timeScale = 1;
                 isloading = true;
                 PlayerPrefs.SetInt("gonow",0);
                 PlayerPrefs.Save();
@@ -233,18 +231,18 @@ public class GameGUI : MonoBehaviour
 
 
             }
-            GUI.DrawTexture(new Rect((float)Screen.width*0.3f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.03f),laalpatti);
-            GUI.Label(new Rect((float)Screen.width*0.3f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),PlayerPrefs.GetString("UserEnteredName"));
-            GUI.Label(new Rect((float)Screen.width*0.485f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),"02:00");
-            GUI.Label(new Rect((float)Screen.width*0.63f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),carScript.lastLapvar.ToString());
+            GUI.DrawTexture(new Rect(Screen.width*0.3f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.03f),laalpatti);
+            GUI.Label(new Rect(Screen.width*0.3f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),PlayerPrefs.GetString("UserEnteredName"));
+            GUI.Label(new Rect(Screen.width*0.485f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),"02:00");
+            GUI.Label(new Rect(Screen.width*0.63f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),carScript.lastLapvar.ToString());
 
         }
 
         // This is drawn last so the loading screen covers the result panel and its buttons.
         if(isloading)
         {
-            GUI.DrawTexture(new Rect(0, 0, (Screen.width), (Screen.height)), loading);
-            GUI.DrawTexture(new Rect((float)Screen.width*0.305f, (float)Screen.height*0.58f, (float)Screen.width * 0.3908f, (float)Screen.height * 0.037f), loadingbar);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), loading);
+            GUI.DrawTexture(new Rect(Screen.width*0.305f, Screen.height*0.58f, Screen.width * 0.3908f, Screen.height * 0.037f), loadingbar);
         }
     }
 
@@ -312,19 +310,18 @@ public class GameGUI1 : MonoBehaviour
 
     public virtual IEnumerator ShowGUI()
     {
-        bool turn = true;
         (carScript.showTime.GetComponent(typeof(Text))as Text).text="Time: "+Mathf.Abs(carScript.time);  
         (carScript.targetTime.GetComponent(typeof(Text))as Text).text="Timer: "+Mathf.Abs(carScript.targetTimevar);
         if(1 >= carScript.LapVar)
             (carScript.bestLap.GetComponent(typeof(Text))as Text).text="BestTime:02:00 ";
-        if((FinishObj.bestTimeBool==turn)&&(1  < carScript.LapVar))
+        if(FinishObj.bestTimeBool&&(1  < carScript.LapVar))
         {
             if(carScript.time < carScript.bestLapvar)
                 carScript.bestLapvar = carScript.time;
             (carScript.bestLap.GetComponent(typeof(Text))as Text).text="BestTime: "+Mathf.Abs(carScript.bestLapvar);
             FinishObj.bestTimeBool = false;
         }
-        if((FinishObj.lastTimeBool==turn)&&(1  < carScript.LapVar))
+        if(FinishObj.lastTimeBool&&(1  < carScript.LapVar))
         {
             carScript.lastLapvar = carScript.time;
             (carScript.lastLap.GetComponent(typeof(Text))as Text).text="Last Lap: "+Mathf.Abs(carScript.lastLapvar);
@@ -332,12 +329,12 @@ public class GameGUI1 : MonoBehaviour
         }
         (carScript.Lap.GetComponent(typeof(Text))as Text).text="Lap: "+carScript.LapVar+"/1";
         // This version has no opponent check, so finishing in time is enough to win.
-        if(FinishObj.carReachedinTime==turn)
+        if(FinishObj.carReachedinTime)
         {
             showButtons = true;
             // The next level is unlocked only when the FromSingle pref is 0. That is also its
             // value when the key has never been set.
-            if(int.Parse("0") == PlayerPrefs.GetInt("FromSingle"))
+            if(0 == PlayerPrefs.GetInt("FromSingle"))
             {
                 int level = Application.loadedLevel;
                 level++;
@@ -345,8 +342,8 @@ public class GameGUI1 : MonoBehaviour
                 PlayerPrefs.Save();
             }
 
-            carScript.dataWheel.brakeTorque = int.Parse("8000");
-            carScript.dataWheel2.brakeTorque = int.Parse("8000");
+            carScript.dataWheel.brakeTorque = 8000;
+            carScript.dataWheel2.brakeTorque = 8000;
             yield return new WaitForSeconds(2);
             Time.timeScale = 0;
 
@@ -354,8 +351,8 @@ public class GameGUI1 : MonoBehaviour
         else if(!FinishObj.carReachedinTime&&(1  < carScript.LapVar))
         {
             showButtonsF = true;
-            carScript.dataWheel.brakeTorque = int.Parse("8000");
-            carScript.dataWheel2.brakeTorque = int.Parse("8000");
+            carScript.dataWheel.brakeTorque = 8000;
+            carScript.dataWheel2.brakeTorque = 8000;
             yield return new WaitForSeconds(2);
             Time.timeScale = 0;
         }
@@ -369,10 +366,10 @@ public class GameGUI1 : MonoBehaviour
     {
         if(showButtons)
         {
-            GUI.DrawTexture(new Rect((float)Screen.width*0.25f, (float)Screen.height*0.25f, (float)Screen.width * 0.5f, (float)Screen.height * 0.5f), passedBox);
+            GUI.DrawTexture(new Rect(Screen.width*0.25f, Screen.height*0.25f, Screen.width * 0.5f, Screen.height * 0.5f), passedBox);
              
           
-            if(GUI.Button(new Rect((float)Screen.width * 0.52f, (float)Screen.height * 0.68f, (float)Screen.width * 0.22f, (float)Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[6]))
+            if(GUI.Button(new Rect(Screen.width * 0.52f, Screen.height * 0.68f, Screen.width * 0.22f, Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[6]))
             {
                 Time.timeScale = 1;
                 adBool = true;
@@ -391,7 +388,7 @@ public class GameGUI1 : MonoBehaviour
                 Application.LoadLevel("MainMenu");
             }
 
-            if(GUI.Button(new Rect((float)Screen.width * 0.26f, (float)Screen.height * 0.68f, (float)Screen.width * 0.22f, (float)Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[4]))
+            if(GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.68f, Screen.width * 0.22f, Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[4]))
             {
                 Time.timeScale = 1;
                 isloading = true;
@@ -403,10 +400,10 @@ public class GameGUI1 : MonoBehaviour
 
             }
              
-            GUI.DrawTexture(new Rect((float)Screen.width*0.3f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.03f),laalpatti);
-            GUI.Label(new Rect((float)Screen.width*0.3f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),PlayerPrefs.GetString("UserEnteredName"));
-            GUI.Label(new Rect((float)Screen.width*0.485f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),"02:00");
-            GUI.Label(new Rect((float)Screen.width*0.63f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),carScript.lastLapvar.ToString());
+            GUI.DrawTexture(new Rect(Screen.width*0.3f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.03f),laalpatti);
+            GUI.Label(new Rect(Screen.width*0.3f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),PlayerPrefs.GetString("UserEnteredName"));
+            GUI.Label(new Rect(Screen.width*0.485f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),"02:00");
+            GUI.Label(new Rect(Screen.width*0.63f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),carScript.lastLapvar.ToString());
         }
 
 
@@ -414,11 +411,11 @@ public class GameGUI1 : MonoBehaviour
 
         if(showButtonsF)
         {
-            GUI.DrawTexture(new Rect((float)Screen.width*0.25f, (float)Screen.height*0.25f, (float)Screen.width * 0.5f, (float)Screen.height * 0.5f), failedBox);
+            GUI.DrawTexture(new Rect(Screen.width*0.25f, Screen.height*0.25f, Screen.width * 0.5f, Screen.height * 0.5f), failedBox);
             
 
             
-            if(GUI.Button(new Rect((float)Screen.width * 0.52f, (float)Screen.height * 0.68f, (float)Screen.width * 0.22f, (float)Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[6]))
+            if(GUI.Button(new Rect(Screen.width * 0.52f, Screen.height * 0.68f, Screen.width * 0.22f, Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[6]))
             {
                 Time.timeScale = 1;
                 adBool = true;
@@ -434,7 +431,7 @@ public class GameGUI1 : MonoBehaviour
                 Application.LoadLevel("MainMenu");
             }
 
-            if(GUI.Button(new Rect((float)Screen.width * 0.26f, (float)Screen.height * 0.68f, (float)Screen.width * 0.22f, (float)Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[4]))
+            if(GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.68f, Screen.width * 0.22f, Screen.height * 0.06f), string.Empty, carScript.campaures.customStyles[4]))
             {
                 Time.timeScale = 1;
                 isloading = true;
@@ -446,17 +443,17 @@ public class GameGUI1 : MonoBehaviour
 
             }
 
-            GUI.DrawTexture(new Rect((float)Screen.width*0.3f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.03f),laalpatti);
-            GUI.Label(new Rect((float)Screen.width*0.3f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),PlayerPrefs.GetString("UserEnteredName"));
-            GUI.Label(new Rect((float)Screen.width*0.485f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),"02:00");
-            GUI.Label(new Rect((float)Screen.width*0.63f, (float)Screen.height*0.43f, (float)Screen.width * 0.4f, (float)Screen.height * 0.1f),carScript.lastLapvar.ToString());
+            GUI.DrawTexture(new Rect(Screen.width*0.3f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.03f),laalpatti);
+            GUI.Label(new Rect(Screen.width*0.3f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),PlayerPrefs.GetString("UserEnteredName"));
+            GUI.Label(new Rect(Screen.width*0.485f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),"02:00");
+            GUI.Label(new Rect(Screen.width*0.63f, Screen.height*0.43f, Screen.width * 0.4f, Screen.height * 0.1f),carScript.lastLapvar.ToString());
 
         }
 
         if(isloading)
         {
-            GUI.DrawTexture(new Rect(0, 0, (Screen.width), (Screen.height)), loading);
-            GUI.DrawTexture(new Rect((float)Screen.width*0.305f, (float)Screen.height*0.58f, (float)Screen.width * 0.3908f, (float)Screen.height * 0.037f), loadingbar);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), loading);
+            GUI.DrawTexture(new Rect(Screen.width*0.305f, Screen.height*0.58f, Screen.width * 0.3908f, Screen.height * 0.037f), loadingbar);
         }
     }
 

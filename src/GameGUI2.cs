@@ -41,7 +41,7 @@ public class GameGUI2 : UnityEngine.MonoBehaviour
 		isloading = false;
 		passedBox = UnityEngine.Resources.Load("passing-box") as UnityEngine.Texture;
 		failedBox = UnityEngine.Resources.Load("failed") as UnityEngine.Texture;
-		laalpatti = (UnityEngine.Texture2D)(UnityEngine.Resources.Load("LAalPatti") as UnityEngine.Texture);
+		laalpatti = UnityEngine.Resources.Load("LAalPatti") as UnityEngine.Texture2D;
 	}
 
 	public virtual void Update()
@@ -58,9 +58,9 @@ public class GameGUI2 : UnityEngine.MonoBehaviour
 	public virtual void LapTime()
 	{
 		carScript.time = carScript.time + UnityEngine.Time.deltaTime;
-		if (!(carScript.targetTimevar < 0))
+		if (carScript.targetTimevar >= 0)
 			carScript.targetTimevar = carScript.targetTimevar - UnityEngine.Time.deltaTime;
-		if (!(carScript.targetTimevar >= 0.09f))
+		if (carScript.targetTimevar < 0.09f)
 			carScript.targetTimevar = 0;
 	}
 
@@ -71,28 +71,27 @@ public class GameGUI2 : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator ShowGUI()
 	{
-		bool a = true;
 		((UnityEngine.UI.Text)carScript.showTime.GetComponent(typeof(UnityEngine.UI.Text))).text = "Time: "+UnityEngine.Mathf.Abs(carScript.time);
 		((UnityEngine.UI.Text)carScript.targetTime.GetComponent(typeof(UnityEngine.UI.Text))).text = "Timer: "+UnityEngine.Mathf.Abs(carScript.targetTimevar);
 		if (carScript.LapVar<=1)
 			((UnityEngine.UI.Text)carScript.bestLap.GetComponent(typeof(UnityEngine.UI.Text))).text = "BestTime:02:00 ";
 		// Lap times only count once LapVar is past 1. The finish flag is cleared afterwards, so
 		// each crossing is handled once. The best time changes only on a strictly smaller value.
-		if (FinishObj.bestTimeBool==a&&carScript.LapVar>1)
+		if (FinishObj.bestTimeBool && carScript.LapVar>1)
 		{
-			if (!(carScript.time >= carScript.bestLapvar))
+			if (carScript.time < carScript.bestLapvar)
 				carScript.bestLapvar = carScript.time;
 			((UnityEngine.UI.Text)carScript.bestLap.GetComponent(typeof(UnityEngine.UI.Text))).text = "BestTime: "+UnityEngine.Mathf.Abs(carScript.bestLapvar);
 			FinishObj.bestTimeBool = false;
 		}
-		if (FinishObj.lastTimeBool==a&&carScript.LapVar>1)
+		if (FinishObj.lastTimeBool && carScript.LapVar>1)
 		{
 			carScript.lastLapvar = carScript.time;
 			((UnityEngine.UI.Text)carScript.lastLap.GetComponent(typeof(UnityEngine.UI.Text))).text = "Last Lap: "+UnityEngine.Mathf.Abs(carScript.lastLapvar);
 			FinishObj.lastTimeBool = false;
 		}
 		((UnityEngine.UI.Text)carScript.Lap.GetComponent(typeof(UnityEngine.UI.Text))).text = "Lap: "+carScript.LapVar+"/2";
-		if (FinishObj.carReachedinTime==a)
+		if (FinishObj.carReachedinTime)
 		{
 			showButtons = true;
 			// The unlock key is the next build index as a string, so finishing loaded level 3 sets
