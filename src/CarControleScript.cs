@@ -76,13 +76,13 @@ public class CarControleScript : MonoBehaviour {
 	private Texture2D loadingbar;			
 	private bool isloading;
 	public bool visiblePause=true;			//Visiblity of pause
-	private int BORT;						//Flag to check where the player wants pedals or joystick
+	private int controlScheme;				//Flag to check where the player wants pedals or joystick
 	private float lowSpeedTorque;			//maxTorque as set in the Inspector, given back at low speed
 
 
 	//Pedals to get disabled
-	private GameObject LeftPedal;			
-	private GameObject RightPedal1;			
+	private GameObject leftPedalObject;			
+	private GameObject rightPedalObject;			
 
 	//Method called at starting of the game
 	public virtual void Start () {
@@ -105,24 +105,24 @@ public class CarControleScript : MonoBehaviour {
 		}
 		// The find by path returns null if the objects are renamed or moved, and SetActive below
 		// would then throw.
-		LeftPedal= GameObject.Find("GUI/Left");
-		RightPedal1=GameObject.Find("GUI/Right");
+		leftPedalObject= GameObject.Find("GUI/Left");
+		rightPedalObject=GameObject.Find("GUI/Right");
 		// 1 means the left and right pedals are hidden once and the flag is recorded; 0 means they
 		// are shown; any other value leaves them as placed in the scene.
-		BORT = PlayerPrefs.GetInt ("ControlB");
+		controlScheme = PlayerPrefs.GetInt ("ControlB");
 		//setting the pedals based on the player prefs taken from the settings scene
-		if (BORT == 1) {
+		if (controlScheme == 1) {
 			if(PlayerPrefs.GetInt("LeftRight")==0){
 				Debug.Log(1);
-				LeftPedal.SetActive(false);
-				RightPedal1.SetActive(false);
+				leftPedalObject.SetActive(false);
+				rightPedalObject.SetActive(false);
 				PlayerPrefs.SetInt("LeftRight", 1);
 				PlayerPrefs.Save();
 			}
-		} else if(BORT == 0){
+		} else if(controlScheme == 0){
 			Debug.Log(0);
-			LeftPedal.SetActive(true);
-			RightPedal1.SetActive(true);
+			leftPedalObject.SetActive(true);
+			rightPedalObject.SetActive(true);
 			PlayerPrefs.SetInt("LeftRight", 0);
 			PlayerPrefs.Save();
 		}

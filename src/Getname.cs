@@ -21,7 +21,7 @@ public class Getname : MonoBehaviour {
 		isloading=false;
 
 		
-	ContBtn.onClick.AddListener(Mymethod);
+	ContBtn.onClick.AddListener(OnContinue);
 
 	// A name saved in an earlier session skips this screen and goes straight to the main menu.
 	nameEnteredValue = PlayerPrefs.GetInt("NameEntered");
@@ -37,7 +37,7 @@ public class Getname : MonoBehaviour {
 
 
 	}
-void Mymethod () {
+void OnContinue () {
         // The sound plays on every press, even when the name field is empty.
         turbo.Play();
 		userName =   getName.GetComponent<Text>().text;

@@ -8,7 +8,7 @@ public class TapTC : MonoBehaviour {
 
 	float timer;
 	float timer2;
-	bool OF;
+	bool tapShown;
 	int fingerCount = 0;
 	public Texture2D loading;
 	public Texture2D loadingbar;
@@ -21,7 +21,7 @@ public class TapTC : MonoBehaviour {
 	void Start(){
 		PlayerPrefs.SetInt("gonow",0);
 		PlayerPrefs.Save();
-		OF = true;
+		tapShown = true;
 		isloading = false;
 		
 		// Zero scale makes each GUITexture's size come only from its pixelInset, which Update sets
@@ -46,14 +46,14 @@ public class TapTC : MonoBehaviour {
 		
 		// Flips the prompt every 0.5 s, a one-second blink cycle.
 		if(timer > 0.5f) {
-			if(OF) {
+			if(tapShown) {
 				tapObj.SetActive(false);
-				OF = false;
+				tapShown = false;
 				timer = 0;
 			}
-			else if(!OF) {
+			else if(!tapShown) {
 				tapObj.SetActive(true);
-				OF = true;
+				tapShown = true;
 				timer = 0;
 			}
 			
