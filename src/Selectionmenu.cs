@@ -30,11 +30,11 @@ public class Selectionmenu : MonoBehaviour {
 	/// <summary>
 	/// Current page, kept between 1 and 4 by the arrow buttons.
 	/// </summary>
-	int i = 1;
+	int page = 1;
 	/// <summary>
 	/// First save key read by Start, so slot a reads key a + 5.
 	/// </summary>
-	int k = 5;
+	int key = 5;
 
 	// Use this for initialization
 	void Start () 
@@ -46,13 +46,13 @@ public class Selectionmenu : MonoBehaviour {
 		locker = new int[33];
 		// Keys "5" through "37" are read in order. For example, slot 1 reads key "6" and slot 32
 		// reads key "37".
-		for(int a =0;a<33;a++)
+		for(int a =0;a<locker.Length;a++)
 		{
 			// A key that was never saved reads as 0, so a fresh save shows every gated track as
 			// locked.
-			locker[a] = PlayerPrefs.GetInt(k.ToString());
-			// k is not reset, so this loop only reads the intended keys on the first run of Start.
-			k++;
+			locker[a] = PlayerPrefs.GetInt(key.ToString());
+			// key is not reset, so this loop only reads the intended keys on the first run of Start.
+			key++;
 			Debug.Log(locker[a]);
 		}
 			
@@ -96,9 +96,9 @@ public class Selectionmenu : MonoBehaviour {
 		{
 			turboSound.Play();
 			// Page 1 is the floor.
-			if(i>1)
+			if(page>1)
 			{
-				i--;
+				page--;
 			}
 		}
 
@@ -107,9 +107,9 @@ public class Selectionmenu : MonoBehaviour {
 		{
 			turboSound.Play();
 			// Page 4 is the ceiling. Raising it needs a new page block below.
-			if(i<4)
+			if(page<4)
 			{
-				i++;
+				page++;
 			}
 
 		}
@@ -117,7 +117,7 @@ public class Selectionmenu : MonoBehaviour {
 		// Page 1 uses styles 0..8 and slots 0..8. Columns sit at x 0.15, 0.38 and 0.61 of the
 		// width, rows at y 0.15, 0.4 and 0.65, each cell 0.22 by 0.2. At 1920 wide, the middle
 		// column starts at 729.6 px.
-		if(i == 1)
+		if(page == 1)
 		{
 			// The first track ignores its slot and always loads.
 			if(GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.15f, Screen.width * 0.22f, Screen.height * 0.2f), string.Empty, SelectionGUI.customStyles[0]))
@@ -247,7 +247,7 @@ public class Selectionmenu : MonoBehaviour {
 		}
 
 		// Page 2 uses styles and slots 9..17 in the same grid.
-		if(i == 2)
+		if(page == 2)
 		{
 			if(GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.15f, Screen.width * 0.22f, Screen.height * 0.2f), string.Empty, SelectionGUI.customStyles[9]))
 			{
@@ -376,7 +376,7 @@ public class Selectionmenu : MonoBehaviour {
 		}
 
 		// Page 3 uses styles and slots 18..26.
-		if(i == 3)
+		if(page == 3)
 		{
 			
 			if(GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.15f, Screen.width * 0.22f, Screen.height * 0.2f), string.Empty, SelectionGUI.customStyles[18]))
@@ -509,7 +509,7 @@ public class Selectionmenu : MonoBehaviour {
 
 
 		// Page 4 fills only the top two rows. Its top row uses styles and slots 27..29.
-		if(i == 4)
+		if(page == 4)
 		{
 			if(GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.15f, Screen.width * 0.22f, Screen.height * 0.2f), string.Empty, SelectionGUI.customStyles[27]))
 			{
