@@ -42,9 +42,8 @@ public class checkpoints : MonoBehaviour
     
     public virtual void visualAid()
     {
-        var x = 0;
         var checkPointArray = ((CarCheckpoint) playerTransform.GetComponent(typeof(CarCheckpoint))).checkPointArray;
-        for(; x < checkPointArray.Length; x++)
+        for(var x = 0; x < checkPointArray.Length; x++)
         {
             var fadedAlpha = 0.2f;
             var color = checkPointArray[x].renderer.material.color;
