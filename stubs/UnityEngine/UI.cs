@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (not rebuilt): the UI text and button, the button's listener, and
-// UnityEngine.SceneManagement as a bare namespace (src/GameGUI.cs imports it and uses nothing from it).
+// UnityEngine.SceneManagement as a bare namespace (src/GameGUI.cs imports it and uses nothing
+// from it).
 using System.Collections.Generic;
 
 namespace UnityEngine.UI {
